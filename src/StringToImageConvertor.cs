@@ -62,7 +62,7 @@ namespace Elneto.InsiteStudio
 				{
 					return Environment.ExpandEnvironmentVariables(value[0] as string);
 				}
-				else if (value != null && value.Length > 1 && !String.IsNullOrEmpty(value[1].ToString()))
+				else if (value != null && value.Length > 1 && !String.IsNullOrEmpty(value[1] as string))
 				{
 					return new Image()
 					{
