@@ -40,7 +40,7 @@ namespace Elneto.InsiteStudio
 			}
 			// Reached when all inputs are empty or an exception was swallowed above; this call
 			// itself is outside the try, so a failure here propagates.
-			return converter.ConvertFromString(Environment.ExpandEnvironmentVariables(ElnetoUtils.GetInsitePath() + $"{Path.DirectorySeparatorChar}" + $"Programs{Path.DirectorySeparatorChar}InsiteStudio{Path.DirectorySeparatorChar}Images{Path.DirectorySeparatorChar}Ghost.ico"));
+			return converter.ConvertFromString(Environment.ExpandEnvironmentVariables(ElnetoUtils.GetInsitePath() + $"{Path.DirectorySeparatorChar}Programs{Path.DirectorySeparatorChar}InsiteStudio{Path.DirectorySeparatorChar}Images{Path.DirectorySeparatorChar}Ghost.ico"));
 		}
 
 		object[] IMultiValueConverter.ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
@@ -81,7 +81,7 @@ namespace Elneto.InsiteStudio
 			{
 			}
 			// Returns the fallback path as a string rather than an ImageSource.
-			return Environment.ExpandEnvironmentVariables(ElnetoUtils.GetInsitePath() + $"{Path.DirectorySeparatorChar}" + $"Programs{Path.DirectorySeparatorChar}InsiteStudio{Path.DirectorySeparatorChar}Images{Path.DirectorySeparatorChar}Ghost.ico");
+			return Environment.ExpandEnvironmentVariables(ElnetoUtils.GetInsitePath() + $"{Path.DirectorySeparatorChar}Programs{Path.DirectorySeparatorChar}InsiteStudio{Path.DirectorySeparatorChar}Images{Path.DirectorySeparatorChar}Ghost.ico");
 		}
 
 		object[] IMultiValueConverter.ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
